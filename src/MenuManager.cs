@@ -22,7 +22,7 @@ public class MenuManager : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        if (PlayerPrefs.GetInt("AdsRemoved") == 0)
+        if (PlayerPrefs.GetInt("adsRemoved") == 0)
         {
             RemoveAdsButton.gameObject.SetActive(true);
             AdsFree.gameObject.SetActive(false);

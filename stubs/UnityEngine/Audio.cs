@@ -1,0 +1,28 @@
+// Stand-in for the Unity engine's AudioSource, AudioListener and AudioClip. No sound is output:
+// a source only keeps whether it plays and whether it is muted.
+namespace UnityEngine
+{
+    public class AudioClip : Object
+    {
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public bool mute { get; set; }
+
+        public bool isPlaying { get; private set; }
+
+        public void Play() => isPlaying = true;
+
+        public void Stop() => isPlaying = false;
+
+        public void Pause() => isPlaying = false;
+
+        /// <summary>A one-shot counts as playing, as nothing ends it here.</summary>
+        public void PlayOneShot(AudioClip clip) => isPlaying = true;
+    }
+
+    public class AudioListener : Behaviour
+    {
+    }
+}
