@@ -83,6 +83,7 @@ public class WorldTests : SceneTest
         Assert.Equal(new Vector3(100, 0, 0), dino.GetComponent<NavMeshAgent>().destination);
         dino.gameObject.SendMessage("ApplyDamage", 10f);
         dino.gameObject.SendMessage("ApplyDamage", 10f);
+        Assert.Equal(4, dino.BulletHit);
         dino.gameObject.SendMessage("ApplyDamage", 10f);
         Assert.Equal(4, dino.BulletHit);
         Run(1);

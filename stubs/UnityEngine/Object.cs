@@ -1,7 +1,5 @@
 // Stand-in for the Unity engine's UnityEngine.Object: the base of every scene object and asset.
 // Not the engine: only the members that the scripts in src/ call.
-using System;
-using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
