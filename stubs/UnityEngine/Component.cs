@@ -68,9 +68,7 @@ namespace UnityEngine
 
         public Vector3 position { get; set; }
 
-        public Quaternion rotation { get; set; } = Quaternion.identity;
-
-        public Vector3 forward => rotation.forward;
+        public Quaternion rotation { get; set; }
 
         /// <summary>Host side: puts this object under another in the hierarchy.</summary>
         public Transform parent

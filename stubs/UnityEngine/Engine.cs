@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's player loop (host side): the start and the tests play the
 // engine's part with Engine.Step, one frame a call, and Engine.Reset. No rendering, sound output
 // or physics simulation.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,7 +18,6 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<(Object obj, double at)> destroys = new List<(Object, double)>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
         /// <summary>Scaled seconds since the start.</summary>
         internal static double time;
@@ -148,24 +146,10 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The method of that name, public or private, of type or a base type; null if none.</summary>
-        internal static MethodInfo Method(Type type, string name)
-        {
-            if (!methods.TryGetValue((type, name), out MethodInfo method))
-            {
-                for (Type t = type; method == null && t != null; t = t.BaseType)
-                {
-                    method = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                }
-                methods[(type, name)] = method;
-            }
-            return method;
-        }
-
-        /// <summary>Calls the method by name, with value when it takes one; its exceptions pass on.</summary>
+        /// <summary>Calls the method by name, public or private, with value when it takes one; its exceptions pass on.</summary>
         internal static object Invoke(MonoBehaviour target, string name, object value = null)
         {
-            MethodInfo method = Method(target.GetType(), name);
+            MethodInfo method = target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             try
             {
                 return method?.Invoke(target, method.GetParameters().Length == 0 ? null : new[] { value });

@@ -33,8 +33,6 @@ namespace UnityEngine
     {
         Vector3 euler;
 
-        public static Quaternion identity => new Quaternion();
-
         /// <summary>Angles are kept within 0 to 360, as Unity reports them.</summary>
         public static Quaternion Euler(float x, float y, float z) =>
             new Quaternion { euler = new Vector3(Repeat(x), Repeat(y), Repeat(z)) };
