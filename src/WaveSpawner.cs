@@ -74,7 +74,7 @@ public class WaveSpawner : MonoBehaviour
                 return;
             }
         }
-        waveNo.text = "Lvl: " + PlayerPrefs.GetInt("CURRENTWAVE").ToString();
+        waveNo.text = "Lvl: " + PlayerPrefs.GetInt("CURRENTWAVE", 1).ToString();
         if (waveCountdown <= 0)
         {
             // The countdown stays at or below 0 while the spawn coroutine runs. Without this

@@ -226,6 +226,7 @@ public class GameMasterTests : SceneTest
         Assert.All(enemies, enemy => Assert.Equal(new Vector3(4, 0, 4), enemy.transform.position));
         Run(1.1f);
         Assert.Equal(0, PlayerPrefs.GetInt("nextWave"));
+        Assert.Equal("Lvl: 1", spawner.waveNo.text);
         KillAll();
         Run(1.1f);
         Assert.Equal(1, PlayerPrefs.GetInt("nextWave"));
