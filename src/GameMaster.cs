@@ -319,12 +319,10 @@ public class GameMaster : MonoBehaviour
         // This tops health up to exactly 100. For example, at 4 hitPoints it adds 96.
         float HelthShort = 100 - PlayerHealth.hitPoints;
         PlayerHealth.hitPoints += HelthShort;
-        // This mutes everything rather than unmuting. Sound returns only through Resume, Next or
-        // SettingBackClicked.
         AudioSource[] audios = FindObjectsOfType<AudioSource>();
         foreach (AudioSource M in audios)
         {
-            M.mute = true;
+            M.mute = false;
         }
 
         Time.timeScale = 1;

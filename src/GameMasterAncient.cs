@@ -295,7 +295,7 @@ public class GameMasterAncient : MonoBehaviour {
 
         foreach (AudioSource mAudioS in mAudioSources) {
 
-            mAudioS.mute = true;
+            mAudioS.mute = false;
         }
         Time.timeScale = 1f;
         // If health is still under 5.1, the next Update switches straight back to game over.

@@ -18,6 +18,8 @@ public class MusicManager : MonoBehaviour {
         // Playback starts before the flags are checked; if music is off, the next Update pauses
         // it.
         GetComponent<AudioSource>().Play();
+        // The music ignores the listeners' volume, so turning sound off leaves it playing aloud.
+        GetComponent<AudioSource>().ignoreListenerVolume = true;
 
         if (PlayerPrefs.GetString("MusicOn") == "False")
         {
@@ -44,7 +46,7 @@ public class MusicManager : MonoBehaviour {
     void Update()
     {
         // Flags are polled every frame, so a change saved by the toggles or another scene shows up
-        // within one frame. Sound is switched through every AudioListener in the scene, not
+        // within one frame. Sound is switched through the volume all AudioListeners share, not
         // through single sources.
         if (PlayerPrefs.GetString("SoundOn") == "True")
         {
@@ -57,17 +59,14 @@ public class MusicManager : MonoBehaviour {
             {
                 ad.enabled = true;
             }
+            AudioListener.volume = 1f;
         }
         else if (PlayerPrefs.GetString("SoundOn") == "False")
         {
 
             SoundOn.gameObject.SetActive(false);
             SoundOff.gameObject.SetActive(true);
-            AudioListener[] ads = FindObjectsOfType<AudioListener>();
-            foreach (AudioListener ad in ads)
-            {
-                ad.enabled = false;
-            }
+            AudioListener.volume = 0f;
         }
 
 

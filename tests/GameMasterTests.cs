@@ -38,6 +38,7 @@ public class GameMasterTests : SceneTest
         Assert.Equal(1, Logged("Ad ShowAppLovinInt"));
         master.GameOverResume();
         Engine.Step();
+        Assert.All(sources, source => Assert.False(source.mute));
         Assert.Equal(100, master.PlayerHealth.hitPoints);
         Assert.Equal(new Vector3(1, 2, 3), master.PlayerHealth.transform.position);
         Assert.Equal("GamePlayPanel", Showing(master));
@@ -157,6 +158,8 @@ public class GameMasterTests : SceneTest
         Engine.Step();
         Assert.Equal("GameOverPanel", Showing(master));
         Assert.Equal(0.1f, Time.timeScale);
+        master.GameOverResume();
+        Assert.False(master.GetComponent<AudioSource>().mute);
     }
 
     [Fact]

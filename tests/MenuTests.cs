@@ -133,11 +133,12 @@ public class MenuTests : SceneTest
         Engine.Step();
         Assert.Equal("False", PlayerPrefs.GetString("SoundOn"));
         Assert.Equal("False", PlayerPrefs.GetString("MusicOn"));
-        Assert.False(music.SoundOn.activeSelf || music.MusicOn.activeSelf || listener.enabled || source.isPlaying);
+        Assert.False(music.SoundOn.activeSelf || music.MusicOn.activeSelf || source.isPlaying);
+        Assert.Equal(0, AudioListener.volume);
         Assert.True(music.SoundOff.activeSelf && music.MusicOff.activeSelf);
         music.MusicOnOff();
         Engine.Step();
-        Assert.True(source.isPlaying);
+        Assert.True(source.isPlaying && source.ignoreListenerVolume && listener.enabled);
     }
 
     [Fact]

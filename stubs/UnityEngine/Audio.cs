@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's AudioSource, AudioListener and AudioClip. No sound is output:
-// a source only keeps whether it plays and whether it is muted.
+// a source only keeps whether it plays, whether it is muted and whether it ignores the listeners'
+// shared volume.
 namespace UnityEngine
 {
     public class AudioClip : Object
@@ -9,6 +10,8 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public bool mute { get; set; }
+
+        public bool ignoreListenerVolume { get; set; }
 
         public bool isPlaying { get; private set; }
 
@@ -24,5 +27,6 @@ namespace UnityEngine
 
     public class AudioListener : Behaviour
     {
+        public static float volume { get; set; } = 1;
     }
 }

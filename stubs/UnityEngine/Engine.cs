@@ -102,6 +102,7 @@ namespace UnityEngine
             PlayerPrefs.DeleteAll();
             Input.Reset();
             Time.timeScale = 1;
+            AudioListener.volume = 1;
             Time.deltaTime = 0;
             time = 0;
             frame = 0;
