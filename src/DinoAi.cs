@@ -38,7 +38,7 @@ public class DinoAi : MonoBehaviour
         // Waypoints are looked up by name, "Waypoint1" to "Waypoint10". A name that isn't found
         // leaves a null slot that can later be picked as a target.
         Targets = new GameObject[10];
-        for (int i = 0; i < 10; i++)
+        for (int i = 0; i < Targets.Length; i++)
         {
             Targets[i] = GameObject.Find("Waypoint" + (i + 1));
         }

@@ -63,11 +63,10 @@ public class GameMaster : MonoBehaviour
     void Update()
     {
         health = PlayerHealth.hitPoints;
-        float T = PlayerHealth.hitPoints;
         // Health is treated as out of 100. At 72.9 hitPoints the bar is 72.9% full and the text
         // reads "72".
-        healthimage.fillAmount = T / 100;
-        this.HealthText.text = Mathf.Floor(T).ToString();
+        healthimage.fillAmount = health / 100;
+        this.HealthText.text = Mathf.Floor(health).ToString();
         // Game over triggers below 5.1, not at 0. This is checked every frame, so it overrides any
         // other panel while health stays that low.
         if (health < 5.1f)
@@ -316,9 +315,8 @@ public class GameMaster : MonoBehaviour
     }
     public void GameOverResume()
     {
-        // This tops health up to exactly 100. For example, at 4 hitPoints it adds 96.
-        float HelthShort = 100 - PlayerHealth.hitPoints;
-        PlayerHealth.hitPoints += HelthShort;
+        // This tops health up to exactly 100, whatever it was.
+        PlayerHealth.hitPoints = 100;
         AudioSource[] audios = FindObjectsOfType<AudioSource>();
         foreach (AudioSource M in audios)
         {

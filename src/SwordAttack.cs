@@ -17,11 +17,11 @@ public class SwordAttack : MonoBehaviour
 
     void OnTriggerEnter(Collider coll)
     {
-        if (coll.GetComponent<Collider>().gameObject.GetComponent<DinoAi>())
+        if (coll.gameObject.GetComponent<DinoAi>())
         {
            
             // Every trigger entry adds exactly one hit to the enemy's count.
-            coll.GetComponent<Collider>().gameObject.GetComponent<DinoAi>().BulletHit += 1;
+            coll.gameObject.GetComponent<DinoAi>().BulletHit += 1;
             Debug.Log("hit");
             GameObject bloodobj = Instantiate(bloodEffect, coll.transform.position, coll.transform.rotation);
             // Each blood effect is destroyed 0.81 seconds after it spawns, so repeated hits never
