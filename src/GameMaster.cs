@@ -104,9 +104,9 @@ public class GameMaster : MonoBehaviour
                 if (togle)
                 {
                     AudioSource[] audios = FindObjectsOfType<AudioSource>();
-                    foreach (AudioSource M in audios)
+                    foreach (AudioSource source in audios)
                     {
-                        M.mute = true;
+                        source.mute = true;
                     }
                     if (PlayerPrefs.GetInt("adsRemoved") == 0)
                     {
@@ -127,9 +127,9 @@ public class GameMaster : MonoBehaviour
                 if (togle)
                 {
                     AudioSource[] audios = FindObjectsOfType<AudioSource>();
-                    foreach (AudioSource M in audios)
+                    foreach (AudioSource source in audios)
                     {
-                        M.mute = true;
+                        source.mute = true;
                     }
                     if (PlayerPrefs.GetInt("adsRemoved") == 0)
                     {
@@ -150,9 +150,9 @@ public class GameMaster : MonoBehaviour
     {
         PanelName = "PausePanel";
         AudioSource[] audios = FindObjectsOfType<AudioSource>();
-        foreach (AudioSource M in audios)
+        foreach (AudioSource source in audios)
         {
-            M.mute = true;
+            source.mute = true;
         }
         if (PlayerPrefs.GetInt("adsRemoved") == 0)
         {
@@ -167,9 +167,9 @@ public class GameMaster : MonoBehaviour
     {
         Time.timeScale = 0;
         AudioSource[] audios = FindObjectsOfType<AudioSource>();
-        foreach (AudioSource M in audios)
+        foreach (AudioSource source in audios)
         {
-            M.mute = true;
+            source.mute = true;
         }
         if (!PausePanel.gameObject.activeSelf && !GameOverPanel.gameObject.activeSelf)
         {
@@ -181,9 +181,9 @@ public class GameMaster : MonoBehaviour
     {
         Time.timeScale = 1;
         AudioSource[] audios = FindObjectsOfType<AudioSource>();
-        foreach (AudioSource M in audios)
+        foreach (AudioSource source in audios)
         {
-            M.mute = false;
+            source.mute = false;
         }
     }
 
@@ -194,9 +194,9 @@ public class GameMaster : MonoBehaviour
             AdsManager.Instance.BannerMEdiamDestroy();
         }
         AudioSource[] audios = FindObjectsOfType<AudioSource>();
-        foreach (AudioSource M in audios)
+        foreach (AudioSource source in audios)
         {
-            M.mute = false;
+            source.mute = false;
         }
         // PanelName changes only from the pause screen. If the game-over panel is showing, it
         // stays.
@@ -210,10 +210,10 @@ public class GameMaster : MonoBehaviour
     }
     public void Restart()
     {
-        AudioListener[] audios = FindObjectsOfType<AudioListener>();
-        foreach (AudioListener M in audios)
+        AudioListener[] listeners = FindObjectsOfType<AudioListener>();
+        foreach (AudioListener listener in listeners)
         {
-            M.enabled = true;
+            listener.enabled = true;
         }
         Time.timeScale = 1;
 
@@ -226,10 +226,10 @@ public class GameMaster : MonoBehaviour
     }
     public void MenuBack()
     {
-        AudioListener[] audios = FindObjectsOfType<AudioListener>();
-        foreach (AudioListener M in audios)
+        AudioListener[] listeners = FindObjectsOfType<AudioListener>();
+        foreach (AudioListener listener in listeners)
         {
-            M.enabled = true;
+            listener.enabled = true;
         }
         Time.timeScale = 1;
         // WaitForSeconds uses scaled time, so timeScale must be 1 or the coroutine never finishes.
@@ -245,9 +245,9 @@ public class GameMaster : MonoBehaviour
     public void Next()
     {
         AudioSource[] audios = FindObjectsOfType<AudioSource>();
-        foreach (AudioSource M in audios)
+        foreach (AudioSource source in audios)
         {
-            M.mute = false;
+            source.mute = false;
         }
         PanelName = "GamePlayPanel";
         Time.timeScale = 1;
@@ -318,9 +318,9 @@ public class GameMaster : MonoBehaviour
         // This tops health up to exactly 100, whatever it was.
         PlayerHealth.hitPoints = 100;
         AudioSource[] audios = FindObjectsOfType<AudioSource>();
-        foreach (AudioSource M in audios)
+        foreach (AudioSource source in audios)
         {
-            M.mute = false;
+            source.mute = false;
         }
 
         Time.timeScale = 1;

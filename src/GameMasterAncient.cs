@@ -226,11 +226,11 @@ public class GameMasterAncient : MonoBehaviour {
     }
 
     public void Restart() {
-        AudioListener[] mAudioListener = FindObjectsOfType<AudioListener>();
+        AudioListener[] mAudioListeners = FindObjectsOfType<AudioListener>();
 
-        foreach (AudioListener mmAudioSources in mAudioListener) {
+        foreach (AudioListener mAudioL in mAudioListeners) {
 
-            mmAudioSources.enabled = true;
+            mAudioL.enabled = true;
         }
         if (PlayerPrefs.GetInt("adsRemoved") == 0) {
         }
@@ -240,11 +240,11 @@ public class GameMasterAncient : MonoBehaviour {
     }
 
     public void MenuBack() {
-        AudioListener[] mAudioListener = FindObjectsOfType<AudioListener>();
+        AudioListener[] mAudioListeners = FindObjectsOfType<AudioListener>();
 
-        foreach (AudioListener mmAudioSources in mAudioListener) {
+        foreach (AudioListener mAudioL in mAudioListeners) {
 
-            mmAudioSources.enabled = true;
+            mAudioL.enabled = true;
         }
         if (PlayerPrefs.GetInt("adsRemoved") == 0) {
         }

@@ -54,10 +54,10 @@ public class MusicManager : MonoBehaviour {
 
             SoundOn.gameObject.SetActive(true);
             SoundOff.gameObject.SetActive(false);
-            AudioListener[] ads = FindObjectsOfType<AudioListener>();
-            foreach (AudioListener ad in ads)
+            AudioListener[] listeners = FindObjectsOfType<AudioListener>();
+            foreach (AudioListener listener in listeners)
             {
-                ad.enabled = true;
+                listener.enabled = true;
             }
             AudioListener.volume = 1f;
         }

@@ -9,14 +9,14 @@ public class ScoreManager : MonoBehaviour {
     /// <summary>
     /// Filled on first use of Instance; stays null if the scene has no ScoreManager.
     /// </summary>
-    private static ScoreManager _Insatance;
+    private static ScoreManager _Instance;
 
     public static ScoreManager Instance
     {
         get
         {
-            if (_Insatance == null) { _Insatance = FindObjectOfType<ScoreManager>(); }
-            return _Insatance;
+            if (_Instance == null) { _Instance = FindObjectOfType<ScoreManager>(); }
+            return _Instance;
         }
     }
     // Use this for initialization

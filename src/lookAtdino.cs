@@ -20,14 +20,14 @@ public class lookAtdino : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        Ray mousePos = cam.ViewportPointToRay(new Vector3(0.5f,0.5f,0));
+        Ray ray = cam.ViewportPointToRay(new Vector3(0.5f,0.5f,0));
         
 
         RaycastHit hit;
 
         // Casts a ray from the screen centre out to 1000 units. When nothing is hit, the bar keeps
         // its last state.
-        if (Physics.Raycast( mousePos  , out hit, 1000))
+        if (Physics.Raycast( ray  , out hit, 1000))
         {
             if (hit.transform.tag == "Flesh")
             {
