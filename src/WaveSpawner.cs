@@ -155,8 +155,8 @@ public class WaveSpawner : MonoBehaviour
         Debug.Log("Spawning Enemy: " + _enemy.name);
         // The integer Random.Range excludes its upper bound, so every spawn point can be picked.
         // An empty array throws here; Start only logs that case.
-        Transform _sp = spawnPoints[Random.Range(0, spawnPoints.Length)];
-        Instantiate(_enemy, _sp.position, _sp.rotation);
+        Transform _spawnPoint = spawnPoints[Random.Range(0, spawnPoints.Length)];
+        Instantiate(_enemy, _spawnPoint.position, _spawnPoint.rotation);
     }
 
     [System.Serializable]
